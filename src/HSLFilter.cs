@@ -1,0 +1,221 @@
+public class HSLFilter : BasicFilter
+{
+
+  // Input - Hue in degrees, wrapped to [0, 360)
+  // Input - Saturation [-100, 100]
+  // Input - Lightness [-100, 100]
+  // Output - Image
+
+  private double _hue;
+  private double _saturation;
+  private double _lightness;
+
+  public HSLFilter()
+  {
+    _hue = 0;
+    _saturation = 0;
+    _lightness = 0;
+  }
+
+  public double Hue
+  {
+    get
+    {
+      return _hue;
+    }
+    set
+    {
+      _hue = value;
+      while (_hue < 0)
+        _hue += 360;
+      while (_hue >= 360)
+        _hue -= 360;
+    }
+  }
+
+  public double Saturation
+  {
+    get
+    {
+      return _saturation;
+    }
+    set
+    {
+      if (value >= -100 && value <= 100)
+        _saturation = value;
+    }
+  }
+
+  public double Lightness
+  {
+    get
+    {
+      return _lightness;
+    }
+    set
+    {
+      if (value >= -100 && value <= 100)
+        _lightness = value;
+    }
+  }
+
+  public override System.Drawing.Image ExecuteFilter(System.Drawing.Image img)
+  {
+    System.Drawing.Imaging.PixelFormat fmt = img.PixelFormat;
+    if (fmt == System.Drawing.Imaging.PixelFormat.Format16bppGrayScale)
+      return img;
+    if (fmt == System.Drawing.Imaging.PixelFormat.Format24bppRgb | fmt == System.Drawing.Imaging.PixelFormat.Format32bppArgb | fmt == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
+      return ExecuteRgb8(img);
+    if (fmt == System.Drawing.Imaging.PixelFormat.Format48bppRgb)
+      return img;
+    return img;
+  }
+
+  private System.Drawing.Image ExecuteRgb8(System.Drawing.Image img)
+  {
+    System.Drawing.Bitmap bm = new System.Drawing.Bitmap(img);
+    bm.SetResolution(img.HorizontalResolution, img.VerticalResolution);
+    System.Drawing.Bitmap res = bm;
+    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bm.Width, bm.Height);
+    var bmd = res.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, img.PixelFormat);
+    int bpp = System.Drawing.Image.GetPixelFormatSize(img.PixelFormat) / 8;
+    System.IntPtr ptr = bmd.Scan0;
+    int size = checked(bmd.Stride * bm.Height);
+    byte[] rgb = new byte[size - 1 + 1];
+    double Sth = 127 * _saturation / 100.0;
+    double L0 = 127 * _lightness / 100.0;
+    System.Runtime.InteropServices.Marshal.Copy(ptr, rgb, 0, size);
+    for (int y = 0; y <= bm.Height - 1; y++)
+    {
+      for (int x = 0; x <= bm.Width - 1; x++)
+      {
+        int i = checked(y * bmd.Stride + x * bpp);
+        double R0 = rgb[i + 2];
+        double G0 = rgb[i + 1];
+        double B0 = rgb[i + 0];
+        double min;
+        min = R0;
+        if (G0 < min) min = G0;
+        if (B0 < min) min = B0;
+        double chroma;
+        double max;
+        double G1, B1;
+        max = R0;
+        G1 = 0.0;
+        B1 = G0 - B0;
+        if (G0 > max)
+        {
+          max = G0;
+          G1 = 120.0;
+          B1 = B0 - R0;
+        }
+        if (B0 > max)
+        {
+          max = B0;
+          G1 = 240.0;
+          B1 = R0 - G0;
+        }
+        chroma = max - min;
+        double s, sp;
+        double lightness;
+        double chromap;
+        lightness = max + min;
+        chromap = lightness;
+        lightness *= 0.5;
+        double h;
+        if (chroma == 0)
+        {
+          h = 0;
+          s = 0;
+        }
+        else
+        {
+          if (lightness < 127.5)
+            s = 255 * chroma / chromap;
+          else
+          {
+            s = 255 * chroma / (2 * 255 - chromap);
+          }
+          h = G1 + 60 * B1 / chroma;
+          if (h < 0)
+            h += 360;
+          if (h >= 360)
+            h -= 360;
+        }
+        h += _hue;
+        if (h >= 360)
+          h -= 360;
+        s += Sth;
+        if (s < 0)
+          s = 0;
+        if (s > 255)
+          s = 255;
+        lightness += L0;
+        if (lightness < 0)
+          lightness = 0;
+        if (lightness > 255)
+          lightness = 255;
+        if (s == 0)
+        {
+          R0 = lightness;
+          G0 = lightness;
+          B0 = lightness;
+        }
+        else
+        {
+          double c;
+          if (lightness < 127.5)
+            c = 1.0 / 255 * lightness * (255 + s);
+          else
+            c = lightness + s - 1.0 / 255 * s * lightness;
+
+          sp = 2 * lightness - c;
+
+          chroma = c - sp;
+
+          G1 = h + 120;
+          if (G1 >= 360)
+            G1 -= 360;
+          if (G1 < 60)
+            R0 = sp + chroma * G1 * 1.0 / 60;
+          else if (G1 < 180)
+            R0 = c;
+          else if (G1 < 240)
+            R0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else
+            R0 = sp;
+
+          G1 = h;
+          if (G1 < 60)
+            G0 = sp + chroma * G1 * 1.0 / 60;
+          else if (G1 < 180)
+            G0 = c;
+          else if (G1 < 240)
+            G0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else
+            G0 = sp;
+
+          G1 = h - 120;
+          if (G1 < 0)
+            G1 += 360;
+          if (G1 < 60)
+            B0 = sp + chroma * G1 * 1.0 / 60;
+          else if (G1 < 180)
+            B0 = c;
+          else if (G1 < 240)
+            B0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else
+            B0 = sp;
+        }
+
+        rgb[i + 2] = checked((byte)System.Math.Round(R0));
+        rgb[i + 1] = checked((byte)System.Math.Round(G0))
+  ;
+        rgb[i + 0] = checked((byte)System.Math.Round(B0));
+      }
+    }
+    System.Runtime.InteropServices.Marshal.Copy(rgb, 0, ptr, size);
+    res.UnlockBits(bmd);
+    return res;
+  }
+}

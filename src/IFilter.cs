@@ -1,0 +1,4 @@
+public interface IFilter
+{
+    System.Drawing.Image ExecuteFilter(System.Drawing.Image inputImage);
+}

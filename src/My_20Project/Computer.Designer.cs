@@ -1,0 +1,20 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.ApplicationServices;
+using Microsoft.VisualBasic.Devices;
+namespace My
+{
+    [GeneratedCode("MyTemplate", "10.0.0.0")]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    internal class MyComputer : Computer
+    {
+        [DebuggerHidden()]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public MyComputer() : base()
+        {
+        }
+    }
+}
