@@ -78,7 +78,8 @@ public class HSLFilterTests
   public void OtherFormatComesBackUnchanged()
   {
     Bitmap input = new Bitmap(2, 1, PixelFormat.Format8bppIndexed);
-    Assert.Same(input, new HSLFilter { Hue = 120 }.ExecuteFilter(input));
+    IFilter filter = new HSLFilter { Hue = 120 };
+    Assert.Same(input, filter.ExecuteFilter(input));
   }
 
   [Fact]
