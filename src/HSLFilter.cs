@@ -145,7 +145,8 @@ public class HSLFilter : BasicFilter
         h += _hue;
         if (h >= 360)
           h -= 360;
-        s += Sth;
+        if (chroma != 0)
+          s += Sth;
         if (s < 0)
           s = 0;
         if (s > 255)

@@ -40,8 +40,10 @@ public class HSLFilterTests
   }
 
   [Fact]
-  public void SaturationMinus100TurnsWeakColourGrey()
+  public void SaturationChangesColourAndLeavesGreyNeutral()
   {
+    Color[] grey = Apply(new HSLFilter { Saturation = 50 }, Color.FromArgb(128, 128, 128));
+    Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), grey[0].ToArgb());
     Color[] output = Apply(new HSLFilter { Saturation = -100 }, Color.FromArgb(140, 120, 110), Color.FromArgb(255, 0, 0));
     Assert.Equal(output[0].R, output[0].G);
     Assert.Equal(output[0].G, output[0].B);
