@@ -14,7 +14,7 @@ public static class Program
       Saturation = double.Parse(args[3]),
       Lightness = double.Parse(args[4])
     };
-    System.Drawing.Image result = filter.ExecuteFilter(System.Drawing.Image.FromFile(args[0]));
+    System.Drawing.Image result = filter.ExecuteFilter(System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(args[0]))));
     result.Save(args[1], System.Drawing.Imaging.ImageFormat.Png);
     return 0;
   }
