@@ -82,8 +82,8 @@ public class HSLFilter : BasicFilter
     System.IntPtr ptr = bmd.Scan0;
     int size = checked(bmd.Stride * bm.Height);
     byte[] rgb = new byte[size - 1 + 1];
-    double Sth = 127 * _saturation / 100.0;
-    double L0 = 127 * _lightness / 100.0;
+    double saturationOffset = 127 * _saturation / 100.0;
+    double lightnessOffset = 127 * _lightness / 100.0;
     System.Runtime.InteropServices.Marshal.Copy(ptr, rgb, 0, size);
     for (int y = 0; y <= bm.Height - 1; y++)
     {
@@ -99,28 +99,28 @@ public class HSLFilter : BasicFilter
         if (B0 < min) min = B0;
         double chroma;
         double max;
-        double G1, B1;
+        double channelHue, difference;
         max = R0;
-        G1 = 0.0;
-        B1 = G0 - B0;
+        channelHue = 0.0;
+        difference = G0 - B0;
         if (G0 > max)
         {
           max = G0;
-          G1 = 120.0;
-          B1 = B0 - R0;
+          channelHue = 120.0;
+          difference = B0 - R0;
         }
         if (B0 > max)
         {
           max = B0;
-          G1 = 240.0;
-          B1 = R0 - G0;
+          channelHue = 240.0;
+          difference = R0 - G0;
         }
         chroma = max - min;
         double s, sp;
         double lightness;
-        double chromap;
+        double maxPlusMin;
         lightness = max + min;
-        chromap = lightness;
+        maxPlusMin = lightness;
         lightness *= 0.5;
         double h;
         if (chroma == 0)
@@ -131,12 +131,12 @@ public class HSLFilter : BasicFilter
         else
         {
           if (lightness < 127.5)
-            s = 255 * chroma / chromap;
+            s = 255 * chroma / maxPlusMin;
           else
           {
-            s = 255 * chroma / (2 * 255 - chromap);
+            s = 255 * chroma / (2 * 255 - maxPlusMin);
           }
-          h = G1 + 60 * B1 / chroma;
+          h = channelHue + 60 * difference / chroma;
           if (h < 0)
             h += 360;
           if (h >= 360)
@@ -146,12 +146,12 @@ public class HSLFilter : BasicFilter
         if (h >= 360)
           h -= 360;
         if (chroma != 0)
-          s += Sth;
+          s += saturationOffset;
         if (s < 0)
           s = 0;
         if (s > 255)
           s = 255;
-        lightness += L0;
+        lightness += lightnessOffset;
         if (lightness < 0)
           lightness = 0;
         if (lightness > 255)
@@ -174,37 +174,37 @@ public class HSLFilter : BasicFilter
 
           chroma = c - sp;
 
-          G1 = h + 120;
-          if (G1 >= 360)
-            G1 -= 360;
-          if (G1 < 60)
-            R0 = sp + chroma * G1 * 1.0 / 60;
-          else if (G1 < 180)
+          channelHue = h + 120;
+          if (channelHue >= 360)
+            channelHue -= 360;
+          if (channelHue < 60)
+            R0 = sp + chroma * channelHue * 1.0 / 60;
+          else if (channelHue < 180)
             R0 = c;
-          else if (G1 < 240)
-            R0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else if (channelHue < 240)
+            R0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
           else
             R0 = sp;
 
-          G1 = h;
-          if (G1 < 60)
-            G0 = sp + chroma * G1 * 1.0 / 60;
-          else if (G1 < 180)
+          channelHue = h;
+          if (channelHue < 60)
+            G0 = sp + chroma * channelHue * 1.0 / 60;
+          else if (channelHue < 180)
             G0 = c;
-          else if (G1 < 240)
-            G0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else if (channelHue < 240)
+            G0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
           else
             G0 = sp;
 
-          G1 = h - 120;
-          if (G1 < 0)
-            G1 += 360;
-          if (G1 < 60)
-            B0 = sp + chroma * G1 * 1.0 / 60;
-          else if (G1 < 180)
+          channelHue = h - 120;
+          if (channelHue < 0)
+            channelHue += 360;
+          if (channelHue < 60)
+            B0 = sp + chroma * channelHue * 1.0 / 60;
+          else if (channelHue < 180)
             B0 = c;
-          else if (G1 < 240)
-            B0 = sp + chroma * (240 - G1) * 1.0 / 60;
+          else if (channelHue < 240)
+            B0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
           else
             B0 = sp;
         }
