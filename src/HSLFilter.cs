@@ -64,7 +64,7 @@ public class HSLFilter : BasicFilter
     System.Drawing.Imaging.PixelFormat fmt = img.PixelFormat;
     if (fmt == System.Drawing.Imaging.PixelFormat.Format16bppGrayScale)
       return img;
-    if (fmt == System.Drawing.Imaging.PixelFormat.Format24bppRgb | fmt == System.Drawing.Imaging.PixelFormat.Format32bppArgb | fmt == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
+    if (fmt == System.Drawing.Imaging.PixelFormat.Format24bppRgb || fmt == System.Drawing.Imaging.PixelFormat.Format32bppArgb || fmt == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
       return ExecuteRgb8(img);
     if (fmt == System.Drawing.Imaging.PixelFormat.Format48bppRgb)
       return img;
@@ -75,19 +75,18 @@ public class HSLFilter : BasicFilter
   {
     System.Drawing.Bitmap bm = new System.Drawing.Bitmap(img);
     bm.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-    System.Drawing.Bitmap res = bm;
     System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bm.Width, bm.Height);
-    var bmd = res.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, img.PixelFormat);
+    var bmd = bm.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, img.PixelFormat);
     int bpp = System.Drawing.Image.GetPixelFormatSize(img.PixelFormat) / 8;
     System.IntPtr ptr = bmd.Scan0;
     int size = checked(bmd.Stride * bm.Height);
-    byte[] rgb = new byte[size - 1 + 1];
+    byte[] rgb = new byte[size];
     double saturationOffset = 127 * _saturation / 100.0;
     double lightnessOffset = 127 * _lightness / 100.0;
     System.Runtime.InteropServices.Marshal.Copy(ptr, rgb, 0, size);
-    for (int y = 0; y <= bm.Height - 1; y++)
+    for (int y = 0; y < bm.Height; y++)
     {
-      for (int x = 0; x <= bm.Width - 1; x++)
+      for (int x = 0; x < bm.Width; x++)
       {
         int i = checked(y * bmd.Stride + x * bpp);
         double R0 = rgb[i + 2];
@@ -178,21 +177,21 @@ public class HSLFilter : BasicFilter
           if (channelHue >= 360)
             channelHue -= 360;
           if (channelHue < 60)
-            R0 = sp + chroma * channelHue * 1.0 / 60;
+            R0 = sp + chroma * channelHue / 60;
           else if (channelHue < 180)
             R0 = c;
           else if (channelHue < 240)
-            R0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
+            R0 = sp + chroma * (240 - channelHue) / 60;
           else
             R0 = sp;
 
           channelHue = h;
           if (channelHue < 60)
-            G0 = sp + chroma * channelHue * 1.0 / 60;
+            G0 = sp + chroma * channelHue / 60;
           else if (channelHue < 180)
             G0 = c;
           else if (channelHue < 240)
-            G0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
+            G0 = sp + chroma * (240 - channelHue) / 60;
           else
             G0 = sp;
 
@@ -200,23 +199,22 @@ public class HSLFilter : BasicFilter
           if (channelHue < 0)
             channelHue += 360;
           if (channelHue < 60)
-            B0 = sp + chroma * channelHue * 1.0 / 60;
+            B0 = sp + chroma * channelHue / 60;
           else if (channelHue < 180)
             B0 = c;
           else if (channelHue < 240)
-            B0 = sp + chroma * (240 - channelHue) * 1.0 / 60;
+            B0 = sp + chroma * (240 - channelHue) / 60;
           else
             B0 = sp;
         }
 
         rgb[i + 2] = checked((byte)System.Math.Round(R0));
-        rgb[i + 1] = checked((byte)System.Math.Round(G0))
-  ;
+        rgb[i + 1] = checked((byte)System.Math.Round(G0));
         rgb[i + 0] = checked((byte)System.Math.Round(B0));
       }
     }
     System.Runtime.InteropServices.Marshal.Copy(rgb, 0, ptr, size);
-    res.UnlockBits(bmd);
-    return res;
+    bm.UnlockBits(bmd);
+    return bm;
   }
 }
